@@ -1,0 +1,48 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Попытка_к_АИСУ.Tests {
+    public class FormTests {
+        // Создаёт и загружает форму, как Program; таймер закрывает окно сообщения о базе данных.
+        internal static Form1 LoadForm() {
+            var form = new Form1();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    if (open != form) open.Close();
+            };
+            timer.Start();
+            form.Show();
+            timer.Stop();
+            return form;
+        }
+
+        internal static T Field<T>(Form1 form, string name) {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        internal static Image BoxImage(Form1 form, int x, int y) {
+            return ((PictureBox)Field<Panel>(form, "panel1").Controls[$"box_{x}_{y}"]).Image;
+        }
+
+        [Fact]
+        public void StartShowsPresetRoadElements() {
+            using (Form1 form = LoadForm()) {
+                Assert.Equal(69, Field<Panel>(form, "panel1").Controls.OfType<PictureBox>().Count());
+                Assert.Equal(20, Field<DataGridView>(form, "dataGridView1").RowCount);
+                Assert.False(Field<Button>(form, "btnPeople").Visible);
+                Assert.False(Field<Button>(form, "btnDelete").Enabled);
+                Assert.Same(form.Green, BoxImage(form, 1, 0));
+                Assert.Same(form.ZebraRotateImg, BoxImage(form, 6, 1));
+                Assert.Same(form.ZebraImg, BoxImage(form, 11, 5));
+                Assert.Same(form.PeopleRightImg, BoxImage(form, 6, 0));
+                Assert.Same(form.DenyTruckImg, BoxImage(form, 3, 5));
+            }
+        }
+    }
+}
