@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
@@ -26,7 +27,7 @@ namespace Попытка_к_АИСУ {
                 string DeleteDataBase = "IF DB_ID('ProffesionalsX') IS NOT NULL DROP DATABASE ProffesionalsX";
 
                 
-                SqlConnection con = new SqlConnection("Server=sqlserver.example;Integrated security=SSPI;database=master");
+                SqlConnection con = new SqlConnection(ConfigurationManager.ConnectionStrings["ProffesionalsX"].ConnectionString);
 
                 //Функционал программы
 

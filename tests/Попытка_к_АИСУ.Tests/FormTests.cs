@@ -10,15 +10,23 @@ namespace Попытка_к_АИСУ.Tests {
     public class FormTests {
         // Создаёт и загружает форму, как Program; таймер закрывает окно сообщения о базе данных.
         internal static Form1 LoadForm() {
+            return LoadForm(out _);
+        }
+
+        internal static Form1 LoadForm(out string message) {
             var form = new Form1();
+            string shown = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) => {
-                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    if (open != form) open.Close();
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) {
+                    shown = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+                    open.Close();
+                }
             };
             timer.Start();
             form.Show();
             timer.Stop();
+            message = shown;
             return form;
         }
 
