@@ -3,11 +3,12 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using static Попытка_к_АИСУ.Properties.Resources;
 
 namespace Попытка_к_АИСУ {
-    public partial class Form1: Form {
+    public partial class Form1: Form, IMessageFilter {
         //Попытка работы с базой данных
         private void CreateDataBase() {
             
@@ -187,6 +188,28 @@ namespace Попытка_к_АИСУ {
 
         public Form1() {
             InitializeComponent();
+            // Карта с элементами и машина лежат на таблице, как их задумал конструктор форм (под Mono таблица иначе закрывает их)
+            dataGridView1.Controls.Add(RedCar);
+            dataGridView1.Controls.Add(panel1);
+            panel1.Location = Point.Empty;
+            RedCar.Location = new Point(RedCar.Left - dataGridView1.Left, RedCar.Top - dataGridView1.Top);
+            Application.AddMessageFilter(this);
+        }
+
+        // Под Mono мышь над картинкой элемента (она выключена вместе с panel1) приходит таблице в координатах картинки:
+        // сообщение передаётся таблице заново, с точкой в её координатах.
+        public bool PreFilterMessage(ref Message m) {
+            if (m.Msg < 0x0200 || m.Msg > 0x0209 || Control.FromHandle(m.HWnd) != dataGridView1) {
+                return false;
+            }
+            Point point = dataGridView1.PointToClient(MousePosition);
+            IntPtr lParam = (IntPtr)(point.Y << 16 | point.X & 0xFFFF);
+            if (m.LParam == lParam) {
+                return false;
+            }
+            m.LParam = lParam;
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dataGridView1, new object[] { m });
+            return true;
         }
 
         private void Form1_Load(object sender, EventArgs e) {
