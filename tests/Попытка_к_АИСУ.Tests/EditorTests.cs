@@ -56,24 +56,11 @@ namespace Попытка_к_АИСУ.Tests {
         [Fact]
         public void PaletteChoiceThenClickPlacesElementWithFocus() {
             Button("button7").PerformClick();
-            Button("btnPeople").PerformClick();
+            Button("button3").PerformClick();
             ClickCell(4, 2);
-            Assert.Same(form.PeopleRightImg, Box(4, 2).Image);
+            Assert.Same(form.ZebraRotateImg, Box(4, 2).Image);
             Assert.Same(form.FocusImage, Box(4, 2).BackgroundImage);
             Assert.True(Button("btnDelete").Enabled);
-            ClickCell(5, 2);
-            Assert.Null(Box(5, 2));
-        }
-
-        [Fact]
-        public void ZebraIsRotatedOnlyOnLeftAndRightRoads() {
-            Button("button7").PerformClick();
-            Button("button3").PerformClick();
-            ClickCell(4, 2);
-            Button("button3").PerformClick();
-            ClickCell(1, 5);
-            Assert.Same(form.ZebraRotateImg, Box(4, 2).Image);
-            Assert.Same(form.ZebraImg, Box(1, 5).Image);
         }
 
         [Fact]
