@@ -1,5 +1,6 @@
 // Stand-in for SQL Server. It listens on 127.0.0.1 and speaks as much TDS as System.Data.SqlClient needs
-// for Профессионалы X: PRELOGIN (no encryption), LOGIN7 with a SQL login, SQL batches. The statements
+// for Профессионалы X: PRELOGIN (no encryption), LOGIN7 with a SQL login (answered with LOGINACK and DONE;
+// the client needs no ENVCHANGE), SQL batches (after the ALL_HEADERS block, the statement in UTF-16). The statements
 // that the program sends are run on SQLite, one file per database in the data folder.
 // Usage: dotnet SqlServer.dll <data folder> [port, 1433 by default]
 using System.Net;
@@ -23,45 +24,31 @@ void Serve(TcpClient client) {
     using (client) {
         NetworkStream stream = client.GetStream();
         try {
-            while (ReadMessage(stream, out byte type, out byte[] payload)) {
+            while (true) {
+                byte[] payload = ReadMessage(stream, out byte type);
                 if (type == 0x12) Send(stream, 0x04, PreLoginResponse());
                 else if (type == 0x10) Send(stream, 0x04, LoginResponse());
                 else if (type == 0x01) Send(stream, 0x04, BatchResponse(Encoding.Unicode.GetString(payload, BitConverter.ToInt32(payload, 0), payload.Length - BitConverter.ToInt32(payload, 0))));
-                else Send(stream, 0x04, Tokens(w => { Error(w, 0, $"Message type {type} is not supported"); Done(w, 0x02); }));
             }
         }
         catch (IOException) {
+            // the client has closed the connection
         }
     }
 }
 
 // A message is one or more packets: type, status (bit 0 marks the last), length (big-endian) and four more bytes of header.
-bool ReadMessage(NetworkStream stream, out byte type, out byte[] payload) {
+byte[] ReadMessage(NetworkStream stream, out byte type) {
     var message = new MemoryStream();
     var header = new byte[8];
-    type = 0;
     do {
-        if (!ReadExactly(stream, header)) {
-            payload = Array.Empty<byte>();
-            return false;
-        }
-        type = header[0];
+        stream.ReadExactly(header);
         var body = new byte[(header[2] << 8 | header[3]) - 8];
-        if (!ReadExactly(stream, body)) {
-            payload = Array.Empty<byte>();
-            return false;
-        }
+        stream.ReadExactly(body);
         message.Write(body);
     } while ((header[1] & 0x01) == 0);
-    payload = message.ToArray();
-    return true;
-}
-
-bool ReadExactly(NetworkStream stream, byte[] buffer) {
-    for (int read = 0, n; read < buffer.Length; read += n) {
-        if ((n = stream.Read(buffer, read, buffer.Length - read)) == 0) return false;
-    }
-    return true;
+    type = header[0];
+    return message.ToArray();
 }
 
 void Send(NetworkStream stream, byte type, byte[] payload) {
@@ -77,8 +64,6 @@ byte[] PreLoginResponse() {
 
 byte[] LoginResponse() {
     return Tokens(w => {
-        EnvChange(w, 1, "master", "master");
-        EnvChange(w, 4, "4096", "4096");
         WithLength(w, 0xAD, t => {
             t.Write((byte)1);
             t.Write(new byte[] { 0x74, 0x00, 0x00, 0x04 });
@@ -141,14 +126,6 @@ void WithLength(BinaryWriter w, byte token, Action<BinaryWriter> write) {
     w.Write(token);
     w.Write((ushort)body.Length);
     w.Write(body);
-}
-
-void EnvChange(BinaryWriter w, byte type, string newValue, string oldValue) {
-    WithLength(w, 0xE3, t => {
-        t.Write(type);
-        BVarChar(t, newValue);
-        BVarChar(t, oldValue);
-    });
 }
 
 void Error(BinaryWriter w, int number, string message) {
