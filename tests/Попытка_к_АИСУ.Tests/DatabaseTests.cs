@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 namespace Попытка_к_АИСУ.Tests {
@@ -51,14 +50,6 @@ namespace Попытка_к_АИСУ.Tests {
             finally {
                 standIn.Kill();
                 Directory.Delete(dataFolder, true);
-            }
-        }
-
-        [Fact]
-        public void StartWithoutServerShowsErrorAndOpensMap() {
-            using (Form1 form = FormTests.LoadForm(out string message)) {
-                Assert.Contains("SqlException", message);
-                Assert.Equal(69, FormTests.Field<Panel>(form, "panel1").Controls.Count);
             }
         }
     }

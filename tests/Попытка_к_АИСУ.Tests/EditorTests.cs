@@ -9,7 +9,7 @@ using static Попытка_к_АИСУ.Tests.FormTests;
 
 namespace Попытка_к_АИСУ.Tests {
     public class EditorTests : IDisposable {
-        readonly Form1 form = LoadForm();
+        readonly Form1 form = LoadForm(out _);
 
         public void Dispose() {
             form.Dispose();
@@ -25,10 +25,6 @@ namespace Попытка_к_АИСУ.Tests {
 
         void ClickCell(int column, int row) {
             Handle("dataGridView1_CellClick", new DataGridViewCellEventArgs(column, row));
-        }
-
-        PictureBox Box(int column, int row) {
-            return (PictureBox)Field<Panel>(form, "panel1").Controls[$"box_{column}_{row}"];
         }
 
         // Обрабатывает сообщения формы, пока done не вернёт true или не выйдет время.
@@ -58,8 +54,8 @@ namespace Попытка_к_АИСУ.Tests {
             Button("button7").PerformClick();
             Button("button3").PerformClick();
             ClickCell(4, 2);
-            Assert.Same(form.ZebraRotateImg, Box(4, 2).Image);
-            Assert.Same(form.FocusImage, Box(4, 2).BackgroundImage);
+            Assert.Same(form.ZebraRotateImg, Box(form, 4, 2).Image);
+            Assert.Same(form.FocusImage, Box(form, 4, 2).BackgroundImage);
             Assert.True(Button("btnDelete").Enabled);
         }
 
@@ -72,7 +68,7 @@ namespace Попытка_к_АИСУ.Tests {
             Assert.False(Button("btnAddDenyAllSign").Visible || Button("btnAddDenyTruckSign").Visible || Button("btnAddDenyTrailerSign").Visible);
             Assert.Same(Button("btnAddDenyTruckSign").BackgroundImage, Button("btnAddDenySign").BackgroundImage);
             ClickCell(4, 2);
-            Assert.Same(form.DenyTruckImg, Box(4, 2).Image);
+            Assert.Same(form.DenyTruckImg, Box(form, 4, 2).Image);
         }
 
         [Fact]
@@ -86,16 +82,16 @@ namespace Попытка_к_АИСУ.Tests {
             });
             Assert.Equal(new[] { form.Red, form.Yellow, form.Green, form.Red }, shown);
             ClickCell(4, 2);
-            Assert.Same(form.Green, Box(4, 2).Image);
+            Assert.Same(form.Green, Box(form, 4, 2).Image);
         }
 
         [Fact]
         public void ClickWithoutChoiceSelectsElementOrClearsSelection() {
             ClickCell(1, 0);
-            Assert.Same(form.FocusImage, Box(1, 0).BackgroundImage);
+            Assert.Same(form.FocusImage, Box(form, 1, 0).BackgroundImage);
             Assert.True(Button("btnDelete").Enabled);
             ClickCell(4, 2);
-            Assert.Null(Box(1, 0).BackgroundImage);
+            Assert.Null(Box(form, 1, 0).BackgroundImage);
             Assert.False(Button("btnDelete").Enabled);
         }
 
@@ -103,7 +99,7 @@ namespace Попытка_к_АИСУ.Tests {
         public void DeleteRemovesSelectedElementFromMap() {
             ClickCell(1, 0);
             Button("btnDelete").PerformClick();
-            Assert.Null(Box(1, 0));
+            Assert.Null(Box(form, 1, 0));
             Assert.Equal(68, Field<Panel>(form, "panel1").Controls.Count);
             Assert.False(Button("btnDelete").Enabled);
         }
@@ -117,7 +113,7 @@ namespace Попытка_к_АИСУ.Tests {
                 var m = Message.Create(grid.Handle, message, IntPtr.Zero, (IntPtr)(5 << 16 | 5));
                 Assert.True(form.PreFilterMessage(ref m));
             }
-            Assert.Same(form.FocusImage, Box(11, 7).BackgroundImage);
+            Assert.Same(form.FocusImage, Box(form, 11, 7).BackgroundImage);
         }
 
         [Fact]

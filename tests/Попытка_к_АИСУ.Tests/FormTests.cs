@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,10 +8,6 @@ using Xunit;
 namespace Попытка_к_АИСУ.Tests {
     public class FormTests {
         // Создаёт и загружает форму, как Program; таймер закрывает окно сообщения о базе данных.
-        internal static Form1 LoadForm() {
-            return LoadForm(out _);
-        }
-
         internal static Form1 LoadForm(out string message) {
             var form = new Form1();
             string shown = null;
@@ -34,22 +29,24 @@ namespace Попытка_к_АИСУ.Tests {
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        internal static Image BoxImage(Form1 form, int x, int y) {
-            return ((PictureBox)Field<Panel>(form, "panel1").Controls[$"box_{x}_{y}"]).Image;
+        internal static PictureBox Box(Form1 form, int column, int row) {
+            return (PictureBox)Field<Panel>(form, "panel1").Controls[$"box_{column}_{row}"];
         }
 
+        // На порту из App.config тестов сервер не слушает: программа показывает ошибку и открывает карту.
         [Fact]
-        public void StartShowsPresetRoadElements() {
-            using (Form1 form = LoadForm()) {
+        public void StartShowsDatabaseErrorThenPresetRoadElements() {
+            using (Form1 form = LoadForm(out string message)) {
+                Assert.Contains("SqlException", message);
                 Assert.Equal(69, Field<Panel>(form, "panel1").Controls.OfType<PictureBox>().Count());
                 Assert.Equal(20, Field<DataGridView>(form, "dataGridView1").RowCount);
                 Assert.False(Field<Button>(form, "btnPeople").Visible);
                 Assert.False(Field<Button>(form, "btnDelete").Enabled);
-                Assert.Same(form.Green, BoxImage(form, 1, 0));
-                Assert.Same(form.ZebraRotateImg, BoxImage(form, 6, 1));
-                Assert.Same(form.ZebraImg, BoxImage(form, 11, 5));
-                Assert.Same(form.PeopleRightImg, BoxImage(form, 6, 0));
-                Assert.Same(form.DenyTruckImg, BoxImage(form, 3, 5));
+                Assert.Same(form.Green, Box(form, 1, 0).Image);
+                Assert.Same(form.ZebraRotateImg, Box(form, 6, 1).Image);
+                Assert.Same(form.ZebraImg, Box(form, 11, 5).Image);
+                Assert.Same(form.PeopleRightImg, Box(form, 6, 0).Image);
+                Assert.Same(form.DenyTruckImg, Box(form, 3, 5).Image);
             }
         }
     }
