@@ -28,7 +28,7 @@ namespace Попытка_к_АИСУ {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.btnPeople = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnZebra = new System.Windows.Forms.Button();
             this.btnTrafficLight = new System.Windows.Forms.Button();
             this.btnAddDenySign = new System.Windows.Forms.Button();
             this.btnAddDenyTruckSign = new System.Windows.Forms.Button();
@@ -40,7 +40,7 @@ namespace Попытка_к_АИСУ {
             this.button_stop_training = new System.Windows.Forms.Button();
             this.button_management_test = new System.Windows.Forms.Button();
             this.button_launch = new System.Windows.Forms.Button();
-            this.button7 = new System.Windows.Forms.Button();
+            this.btnAdd = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
             this.btnAddDenyAllSign = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -85,15 +85,15 @@ namespace Попытка_к_АИСУ {
             this.btnPeople.UseVisualStyleBackColor = true;
             this.btnPeople.Click += new System.EventHandler(this.btnPeople_Click);
             // 
-            // button3
+            // btnZebra
             // 
-            this.button3.Image = ((System.Drawing.Image)(resources.GetObject("button3.Image")));
-            this.button3.Location = new System.Drawing.Point(792, 12);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(40, 40);
-            this.button3.TabIndex = 4;
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.btnZebra_Click);
+            this.btnZebra.Image = ((System.Drawing.Image)(resources.GetObject("btnZebra.Image")));
+            this.btnZebra.Location = new System.Drawing.Point(792, 12);
+            this.btnZebra.Name = "btnZebra";
+            this.btnZebra.Size = new System.Drawing.Size(40, 40);
+            this.btnZebra.TabIndex = 4;
+            this.btnZebra.UseVisualStyleBackColor = true;
+            this.btnZebra.Click += new System.EventHandler(this.btnZebra_Click);
             // 
             // btnTrafficLight
             // 
@@ -202,15 +202,15 @@ namespace Попытка_к_АИСУ {
             this.button_launch.UseVisualStyleBackColor = true;
             this.button_launch.Click += new System.EventHandler(this.btnLaunch_Click);
             // 
-            // button7
+            // btnAdd
             // 
-            this.button7.Location = new System.Drawing.Point(746, 105);
-            this.button7.Name = "button7";
-            this.button7.Size = new System.Drawing.Size(75, 23);
-            this.button7.TabIndex = 22;
-            this.button7.Text = "Добавить";
-            this.button7.UseVisualStyleBackColor = true;
-            this.button7.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnAdd.Location = new System.Drawing.Point(746, 105);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(75, 23);
+            this.btnAdd.TabIndex = 22;
+            this.btnAdd.Text = "Добавить";
+            this.btnAdd.UseVisualStyleBackColor = true;
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // btnDelete
             // 
@@ -264,7 +264,7 @@ namespace Попытка_к_АИСУ {
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.btnAddDenyAllSign);
             this.Controls.Add(this.btnDelete);
-            this.Controls.Add(this.button7);
+            this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.button_launch);
             this.Controls.Add(this.button_management_test);
             this.Controls.Add(this.button_stop_training);
@@ -276,7 +276,7 @@ namespace Попытка_к_АИСУ {
             this.Controls.Add(this.btnAddDenyTruckSign);
             this.Controls.Add(this.btnAddDenyTrailerSign);
             this.Controls.Add(this.btnTrafficLight);
-            this.Controls.Add(this.button3);
+            this.Controls.Add(this.btnZebra);
             this.Controls.Add(this.btnPeople);
             this.Controls.Add(this.dataGridView1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -296,7 +296,7 @@ namespace Попытка_к_АИСУ {
 
         private DataGridView dataGridView1;
         private Button btnPeople;
-        private Button button3;
+        private Button btnZebra;
         private Button btnTrafficLight;
         private Button btnAddDenySign;
         private Button btnAddDenyTruckSign;
@@ -308,7 +308,7 @@ namespace Попытка_к_АИСУ {
         private Button button_stop_training;
         private Button button_management_test;
         private Button button_launch;
-        private Button button7;
+        private Button btnAdd;
         private Button btnDelete;
         private Button btnAddDenyAllSign;
         private Panel panel1;

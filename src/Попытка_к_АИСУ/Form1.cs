@@ -221,7 +221,7 @@ namespace Попытка_к_АИСУ {
 
             btnPeople.Visible = false;
             btnAddDenySign.Visible = false;
-            button3.Visible = false ;
+            btnZebra.Visible = false ;
             btnTrafficLight.Visible = false;
             btnAddDenyTruckSign.Visible = false ;
             btnAddDenyTrailerSign.Visible = false; 
@@ -549,7 +549,7 @@ namespace Попытка_к_АИСУ {
         private void btnAdd_Click(object sender, EventArgs e) {
             btnPeople.Visible = true;
             btnAddDenySign.Visible = true;
-            button3.Visible = true;
+            btnZebra.Visible = true;
             btnTrafficLight.Visible = true;
             btnAddDenySign.Visible = true;
 

@@ -44,15 +44,15 @@ namespace Попытка_к_АИСУ.Tests {
 
         [Fact]
         public void AddShowsPalette() {
-            Button("button7").PerformClick();
-            Assert.True(Button("btnPeople").Visible && Button("button3").Visible && Button("btnTrafficLight").Visible && Button("btnAddDenySign").Visible);
+            Button("btnAdd").PerformClick();
+            Assert.True(Button("btnPeople").Visible && Button("btnZebra").Visible && Button("btnTrafficLight").Visible && Button("btnAddDenySign").Visible);
             Assert.False(Button("btnAddDenyAllSign").Visible);
         }
 
         [Fact]
         public void PaletteChoiceThenClickPlacesElementWithFocus() {
-            Button("button7").PerformClick();
-            Button("button3").PerformClick();
+            Button("btnAdd").PerformClick();
+            Button("btnZebra").PerformClick();
             ClickCell(4, 2);
             Assert.Same(form.ZebraRotateImg, Box(form, 4, 2).Image);
             Assert.Same(form.FocusImage, Box(form, 4, 2).BackgroundImage);
@@ -61,7 +61,7 @@ namespace Попытка_к_АИСУ.Tests {
 
         [Fact]
         public void DenySignButtonOffersThreeSignsAndPlacesChosenOne() {
-            Button("button7").PerformClick();
+            Button("btnAdd").PerformClick();
             Button("btnAddDenySign").PerformClick();
             Assert.True(Button("btnAddDenyAllSign").Visible && Button("btnAddDenyTruckSign").Visible && Button("btnAddDenyTrailerSign").Visible);
             Button("btnAddDenyTruckSign").PerformClick();
@@ -73,7 +73,7 @@ namespace Попытка_к_АИСУ.Tests {
 
         [Fact]
         public void TrafficLightButtonCyclesColoursAndPlacesLight() {
-            Button("button7").PerformClick();
+            Button("btnAdd").PerformClick();
             Button("btnTrafficLight").PerformClick();
             var shown = new List<Image> { Button("btnTrafficLight").BackgroundImage };
             Pump(3500, () => {
