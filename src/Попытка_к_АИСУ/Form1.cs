@@ -245,10 +245,10 @@ namespace Попытка_к_АИСУ {
             RedCarU = Попытка_к_АИСУ.Properties.Resources.ЛА_Красный;
             RedCarD = Попытка_к_АИСУ.Properties.Resources.ЛА_Красный;
             RedCarD.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);
-            RedCarL = Попытка_к_АИСУ.Properties.Resources.ЛА_Красный;
-            RedCarL.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
             RedCarR = Попытка_к_АИСУ.Properties.Resources.ЛА_Красный;
-            RedCarR.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+            RedCarR.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+            RedCarL = Попытка_к_АИСУ.Properties.Resources.ЛА_Красный;
+            RedCarL.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
 
             FocusImage = new Bitmap(35, 35);
             using (Graphics g = Graphics.FromImage(FocusImage)) {
@@ -451,7 +451,7 @@ namespace Попытка_к_АИСУ {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X, RedCar.Location.Y - 1);
                 await System.Threading.Tasks.Task.Delay(10);
             }
-            RedCar.Image = RedCarR;
+            RedCar.Image = RedCarL;
             RedCar.Size = new Size(29, 13);
             for (int i = 0; i < 110; i++) {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X - 1, RedCar.Location.Y);
@@ -463,7 +463,7 @@ namespace Попытка_к_АИСУ {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X, RedCar.Location.Y - 1);
                 await System.Threading.Tasks.Task.Delay(10);
             }
-            RedCar.Image = RedCarL;
+            RedCar.Image = RedCarR;
             RedCar.Size = new Size(29, 13);
             for (int i = 0; i < 203; i++) {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X + 1, RedCar.Location.Y);
@@ -475,7 +475,7 @@ namespace Попытка_к_АИСУ {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X, RedCar.Location.Y - 1);
                 await System.Threading.Tasks.Task.Delay(10);
             }
-            RedCar.Image = RedCarR;
+            RedCar.Image = RedCarL;
             RedCar.Size = new Size(29, 13);
             for (int i = 0; i < 205; i++) {
                 RedCar.Location = new System.Drawing.Point(RedCar.Location.X - 1, RedCar.Location.Y);
