@@ -315,9 +315,7 @@ namespace Попытка_к_АИСУ {
             panel1.SuspendLayout();
 
             foreach (KeyValuePair<Coord, RoadElement> entry in roadElementModel) {
-                Coord coord = entry.Key;
-                RoadElement roadElement = entry.Value;
-                RenderBox(coord);
+                RenderBox(entry.Key);
             }
 
             // Здесь придется явно копировать во временный список, чтобы не модифицировать коллекцию панели во время операции чтения
@@ -431,8 +429,7 @@ namespace Попытка_к_АИСУ {
                     return false;
                 if (obj == this)
                     return true;
-                if (obj is Coord) {
-                    var coord = (Coord)obj;
+                if (obj is Coord coord) {
                     return X == coord.X && Y == coord.Y;
                 }
                 return false;
