@@ -227,7 +227,6 @@ namespace Попытка_к_АИСУ {
             btnAddDenyTrailerSign.Visible = false; 
             btnAddDenyAllSign.Visible = false;
             btnDelete.Enabled = false;
-            btnDelete.Enabled = false;
 
             Red = Попытка_к_АИСУ.Properties.Resources.СветофорК;
             Yellow = Попытка_к_АИСУ.Properties.Resources.Светофор;
@@ -548,7 +547,6 @@ namespace Попытка_к_АИСУ {
             btnAddDenySign.Visible = true;
             btnZebra.Visible = true;
             btnTrafficLight.Visible = true;
-            btnAddDenySign.Visible = true;
 
         }
 
