@@ -34,7 +34,7 @@ namespace Попытка_к_АИСУ {
 
                 SqlCommand command = new SqlCommand(CreateDataBase, con);
                 SqlCommand createTable1 = new SqlCommand(CreateTable1, con);
-                SqlCommand createtable2 = new SqlCommand(CreateTable2, con);
+                SqlCommand createTable2 = new SqlCommand(CreateTable2, con);
                 SqlCommand deleteDataBase = new SqlCommand(DeleteDataBase, con);
 
                 con.Open();
@@ -42,7 +42,7 @@ namespace Попытка_к_АИСУ {
                 deleteDataBase.ExecuteNonQuery();
                 command.ExecuteNonQuery();
                 createTable1.ExecuteNonQuery();
-                createtable2.ExecuteNonQuery();
+                createTable2.ExecuteNonQuery();
                 MessageBox.Show("DataBase is Created Successfully", "Профессионалы X", MessageBoxButtons.OK,MessageBoxIcon.Information);
                 con.Close();
             }
